@@ -43,22 +43,22 @@ namespace Recruitment.Models.SampleData
             // after startup. Each lookup by name must match exactly one entry, or Single throws.
             var jobs = new List<Recruitment.Models.Job>
                 {
-                    new Job {DateOfJob= DateTime.Now.AddDays(1), Description="Remove the problem", CompanyId=companies.Single(c=>c.Name== "Canadian Tire Inc").Id, PersonId = persons.Single(e=>e.FName=="March").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(1), Description="Remove the problem", Company=companies.Single(c=>c.Name== "Canadian Tire Inc"), Person = persons.Single(e=>e.FName=="March"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
-                    new Job {DateOfJob= DateTime.Now.AddDays(3), Description="Make the Shake", CompanyId=companies.Single(c=>c.Name== "Canadian Tire Inc").Id, PersonId = persons.Single(e=>e.FName=="Lisa").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(3), Description="Make the Shake", Company=companies.Single(c=>c.Name== "Canadian Tire Inc"), Person = persons.Single(e=>e.FName=="Lisa"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
-                    new Job {DateOfJob= DateTime.Now.AddDays(4), Description="Do the dance", CompanyId=companies.Single(c=>c.Name== "Parker Furnitures").Id, PersonId = persons.Single(e=>e.FName=="Maggie").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(4), Description="Do the dance", Company=companies.Single(c=>c.Name== "Parker Furnitures"), Person = persons.Single(e=>e.FName=="Maggie"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
-                    new Job {DateOfJob= DateTime.Now.AddDays(6), Description="Fix the device", CompanyId=companies.Single(c=>c.Name== "Johnson and Johnson").Id, PersonId = persons.Single(e=>e.FName=="Bart").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(6), Description="Fix the device", Company=companies.Single(c=>c.Name== "Johnson and Johnson"), Person = persons.Single(e=>e.FName=="Bart"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
-                    new Job {DateOfJob= DateTime.Now.AddDays(6), Description="Fire the guy", CompanyId=companies.Single(c=>c.Name== "Walmart Inc").Id, PersonId = persons.Single(e=>e.FName=="Homer").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(6), Description="Fire the guy", Company=companies.Single(c=>c.Name== "Walmart Inc"), Person = persons.Single(e=>e.FName=="Homer"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
-                    new Job {DateOfJob= DateTime.Now.AddDays(4), Description="Resolve the issue", CompanyId=companies.Single(c=>c.Name== "Home Depot Inc").Id, PersonId = persons.Single(e=>e.FName=="Bart").Id, JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
+                    new Job {DateOfJob= DateTime.Now.AddDays(4), Description="Resolve the issue", Company=companies.Single(c=>c.Name== "Home Depot Inc"), Person = persons.Single(e=>e.FName=="Bart"), JobDetails = new List<JobDetail>{ new JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5},
                 };
 
             // This job is dated at the seeding moment itself and is appended after the list.
-            var j1 = new Job { Description = "Bake the cake", CompanyId = companies.Single(c => c.Name == "Canadian Tire Inc").Id, PersonId = persons.Single(e => e.FName == "Homer").Id, DateOfJob = DateTime.Now, JobDetails = new List<JobDetail> { new  JobDetail { Description = "some job detail" } 
+            var j1 = new Job { Description = "Bake the cake", Company = companies.Single(c => c.Name == "Canadian Tire Inc"), Person = persons.Single(e => e.FName == "Homer"), DateOfJob = DateTime.Now, JobDetails = new List<JobDetail> { new  JobDetail { Description = "some job detail" } 
  }, NoOfHoursWorked = 5 };
 
             jobs.Add(j1);
