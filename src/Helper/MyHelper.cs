@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Recruitment.Helper
 {
@@ -8,19 +9,19 @@ namespace Recruitment.Helper
         {
             string s = "";
 
-            // Month, day and year are joined as digits with no separator or padding.
-            s = d.Month.ToString() + d.Day.ToString() + d.Year.ToString();
+            // Month, day and year are joined by "/" with no padding.
+            s = d.Month.ToString() + "/" + d.Day.ToString() + "/" + d.Year.ToString();
 
             return s;
         }
 
         /// <summary>
-        /// Returns a default DateTime whatever string is passed.
+        /// Reads a month/day/year string back; a string that is no date gives a default DateTime.
         /// </summary>
         public static DateTime DateFromSqlceToDateTime(string datestring)
         {
             DateTime dt = new DateTime();
-
+            DateTime.TryParseExact(datestring, "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
 
             return dt;
         
