@@ -2,7 +2,6 @@
 // configuration in the context's assembly and keeps the database in a SQLite file named after the
 // context (Recruitment.Models.RecruitmentEntities.db): System.Data.SQLite.EF6 writes the SQL,
 // Microsoft.Data.Sqlite runs it, and the tables are created from the store model below.
-using System;
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Common;
@@ -34,7 +33,7 @@ namespace Recruitment.Stubs
     class SqliteServices : DbProviderServices
     {
         static readonly DbProviderServices Writer =
-            (DbProviderServices)((IServiceProvider)SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
+            (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices));
 
         protected override string GetDbProviderManifestToken(DbConnection connection) => "ISO8601";
 
